@@ -992,6 +992,7 @@ namespace scmInvoker
             bool Result = false;
             this.connection = new FbConnection(ComposeConnectionString());
             ResultMessage RM = new ResultMessage();
+            RM.ErrorCode = 404;
             StoreOrderResult StoreOrderResult = new StoreOrderResult();
 
             try
