@@ -86,15 +86,15 @@ namespace scmInvoker
         }
 
         /// <summary>
-        /// Same lookup as GetIntPropertyValue, but the Name is read with Convert.ToDecimal, which
-        /// uses the current culture's separator.
+        /// Same lookup as GetIntPropertyValue, but the Name is read with Convert.ToDecimal, with
+        /// the dot as its decimal separator.
         /// </summary>
         private decimal GetDecimalPropertyValue(string Constant, scmInvoker.SOLRELOR.PropertyValueExp PropertyValue)
         {
             for (int i = 0; i < PropertyValue.TechPropertyValues.Length; i++)
             {
                 if (PropertyValue.TechPropertyValues[i].Code.ToUpper() == Constant.ToUpper())
-                    return (Convert.ToDecimal(PropertyValue.TechPropertyValues[i].Name));
+                    return (Convert.ToDecimal(PropertyValue.TechPropertyValues[i].Name, numberFormat));
             }
 
             return (0);

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Text.RegularExpressions;
 using scmInvoker.SOLRELOR;
@@ -66,6 +67,19 @@ namespace scmInvoker.Tests
             Assert.Equal("250", pola["iloscwopak"]);
             Assert.Equal("8", pola["norma"]);
             Assert.Equal("'M'", pola["sposobliczenia"]);
+
+            // The service writes norma with a dot, also on a machine set to Polish.
+            CultureInfo kultura = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("pl-PL");
+            try
+            {
+                schema.PobierzTypAkcesorium(Produkt("WKRET", "Wkret", "norma", "0.5"));
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = kultura;
+            }
+            Assert.Equal("0.5", Pola(schema)["norma"]);
 
             schema = new RSDProductSchema("OBROBKI");
             schema.PobierzTypObrobka(Produkt("GASIOR", "Gasior", "jm", "mb"));
