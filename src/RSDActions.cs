@@ -692,7 +692,7 @@ namespace scmInvoker
         /// </summary>
         private void WstawWlasciwosci(PropertyExp Property, string GroupCode)
         {
-            Int32 NumerCechy = GetNewPKCechyGrup();
+            Int32 IdCechyGrup = GetNewPKCechyGrup();
             
 
             string SQL = @"insert into CECHYGRUP(ID_CECHYGRUP,NUMERCECHY,NAZWACECHY,SYMBOLOBCY,ID_GRUPY)
@@ -703,7 +703,7 @@ namespace scmInvoker
             FbCommand Cmd = new FbCommand(SQL, connection);
             Cmd.Transaction = transaction;
 
-            Cmd.Parameters.AddWithValue("@ID_CECHYGRUP", NumerCechy);
+            Cmd.Parameters.AddWithValue("@ID_CECHYGRUP", IdCechyGrup);
             Cmd.Parameters.AddWithValue("@NUMERCECHY", Property.Number - 1);
             Cmd.Parameters.AddWithValue("@NAZWACECHY", Property.Name);
             Cmd.Parameters.AddWithValue("@SYMBOLOBCYCECHY", Property.Code);
