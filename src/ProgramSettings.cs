@@ -102,8 +102,6 @@ namespace scmInvoker
 
         public static bool ParseArgs(string[] args)
         {
-            bool result = false;
-
             // The first ten arguments are positional and all required; args[10], the XML file
             // name, is the only optional one.
             if (args.Length < ProgramSettings.ParamsCount())
@@ -117,25 +115,24 @@ namespace scmInvoker
             ProgramSettings.rsdVersion = Convert.ToInt32(args[0]);
             // Only the exact, case-sensitive word "silent" turns silent mode on; "Silent" or
             // anything else leaves it off.
-            ProgramSettings.silentMode = Convert.ToString(args[1]) == "silent";
+            ProgramSettings.silentMode = args[1] == "silent";
             ProgramSettings.commandID = Convert.ToInt32(args[2]);
 
-            ProgramSettings.dbName = Convert.ToString(args[3]);
-            ProgramSettings.dbDataSource = Convert.ToString(args[4]);
-            ProgramSettings.dbUser = Convert.ToString(args[5]);
-            ProgramSettings.dbPassword = Convert.ToString(args[6]);
+            ProgramSettings.dbName = args[3];
+            ProgramSettings.dbDataSource = args[4];
+            ProgramSettings.dbUser = args[5];
+            ProgramSettings.dbPassword = args[6];
 
-            ProgramSettings.serverLogin = Convert.ToString(args[7]);
-            ProgramSettings.serverPassword = Convert.ToString(args[8]);
+            ProgramSettings.serverLogin = args[7];
+            ProgramSettings.serverPassword = args[8];
             ProgramSettings.id = Convert.ToInt32(args[9]);
             // Without an eleventh argument XmlFileName keeps its previous value, null on a first
             // parse.
-            if (args.Length > 10)
+            if (args.Length > ProgramSettings.ParamsCount())
             {
-                xmlFileName = Convert.ToString(args[10]);
+                xmlFileName = args[10];
             }
-            result = true;
-            return result;
+            return true;
         }
 
         /// <summary>
