@@ -110,8 +110,7 @@ namespace scmInvoker
 
             // UNIQUE_ID is stored as text and must parse as a GUID. A null or malformed value
             // throws, which aborts the whole send.
-            Guid GUID = new Guid(Convert.ToString(Reader["UNIQUE_ID"]));
-            HH.Unique_id = GUID;
+            HH.Unique_id = new Guid(Convert.ToString(Reader["UNIQUE_ID"]));
             HH.Id_statusyzamowien = Convert.ToInt32(Reader["ID_STATUSYZAMOWIEN"]);
 
             HH.Nrzamowienia = Convert.ToString(Reader["NRZAMOWIENIA"]);
@@ -261,8 +260,7 @@ namespace scmInvoker
                         int I2 = 0;
                         while (DR3.Read())
                         {
-                            RSDPurchaseOrderPropertiesClass PP = PropertiesFromReader(DR3);
-                            P.DetailsList[I].DetailsList[I2] = PP;
+                            P.DetailsList[I].DetailsList[I2] = PropertiesFromReader(DR3);
                             I2++;
                         }
 
@@ -555,15 +553,11 @@ namespace scmInvoker
 
         private Int32 GetNewPKDefinicje()
         {
-            Int32 Retval = 0;
-
             // Computes the next RODZAJ as max+1, with 1 for an empty table. It runs inside the
             // download transaction, so concurrent writers could compute the same value.
             FbCommand Cmd = new FbCommand("select  COALESCE (max(RODZAJ),0)+1 from DEFINICJE", connection);
             Cmd.Transaction = transaction;
-            Retval = Convert.ToInt32(Cmd.ExecuteScalar());
-
-            return Retval;
+            return Convert.ToInt32(Cmd.ExecuteScalar());
         }
 
         private void ExecuteQuery(RSDProductSchema Schema)
@@ -591,9 +585,7 @@ namespace scmInvoker
              FbCommand Cmd = new FbCommand("select count(*) from DEFINICJE where SYMBOL = @SYMBOL", connection );
             Cmd.Parameters.AddWithValue("@SYMBOL", Schema.Symbol);
             Cmd.Transaction = transaction;
-            int cnt = Convert.ToInt32(Cmd.ExecuteScalar());
-    
-            return (cnt > 0);
+            return (Convert.ToInt32(Cmd.ExecuteScalar()) > 0);
         }
 
         /// <summary>
